@@ -11,7 +11,6 @@ using System.Web.UI.WebControls;
 using System.Data.SqlTypes;
 using System.Configuration;
 
-using ProjUtil;
 using System.Web.UI.HtmlControls;
 using AjaxControlToolkit;
 
