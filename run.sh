@@ -34,6 +34,9 @@ wait_port() {
     return 1
 }
 
+/usr/bin/python3 stubs/sqlserver/tds_server.py >.run/sqlserver.log 2>&1 &
+pids+=($!)
+wait_port 1433
 MONO_IOMAP=all fastcgi-mono-server4 /applications=/:"$here/src" /socket=tcp:127.0.0.1:9000 >.run/fastcgi.log 2>&1 &
 pids+=($!)
 wait_port 9000

@@ -1,0 +1,15 @@
+INSERT INTO tbl_emp (emp_id, emp_fname, emp_email, emp_supervisor_l1, Emp_supervisor_name) VALUES
+    (1, 'Anna', 'anna@example.com', NULL, NULL),
+    (2, 'Tariq', 'tariq@example.com', NULL, NULL),
+    (3, 'Elias', 'elias@example.com', 'tariq@example.com', 'Tariq')
+GO
+INSERT INTO tbl_Emp_Job_Det (Emp_ID, Jb_Email) VALUES
+    (1, 'anna@example.com'),
+    (2, 'tariq@example.com'),
+    (3, 'elias@example.com')
+GO
+INSERT INTO tbl_employee_cred (UserId, Password, OBTATIA_id, type) VALUES
+    ('anna', 'anna123', 1, 'ADMIN'),
+    ('tariq', 'tariq123', 2, 'TEAM LEADER'),
+    ('elias', 'elias123', 3, 'EMPLOYEE')
+GO
