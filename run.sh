@@ -8,7 +8,7 @@ here=$(pwd)
 mode=${1:-start}
 
 missing=""
-for p in mono-complete mono-fastcgi-server4 nginx-light; do
+for p in mono-complete mono-fastcgi-server4 nginx-light python3-aiosmtpd openssl; do
     dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"
 done
 if [ -n "$missing" ]; then
@@ -22,6 +22,7 @@ pids=()
 stop() {
     nginx -p "$here/.run" -c "$here/conf/nginx.conf" -s stop 2>/dev/null || true
     for p in "${pids[@]}"; do kill "$p" 2>/dev/null || true; done
+    wait 2>/dev/null || true
 }
 trap stop EXIT
 
@@ -37,6 +38,13 @@ wait_port() {
 /usr/bin/python3 stubs/sqlserver/tds_server.py >.run/sqlserver.log 2>&1 &
 pids+=($!)
 wait_port 1433
+openssl req -x509 -newkey rsa:2048 -nodes -days 30 -subj "/O=mail stand-in $(date +%s%N)/CN=localhost" -addext subjectAltName=DNS:localhost \
+    -keyout .run/mail.key -out .run/mail.pem 2>/dev/null
+cert-sync --quiet --user .run/mail.pem
+export MAIL_DIR="$here/.run/mail"
+/usr/bin/python3 stubs/mail/smtp_server.py "$MAIL_DIR" .run/mail.pem .run/mail.key >.run/mail.log 2>&1 &
+pids+=($!)
+wait_port 587
 MONO_IOMAP=all fastcgi-mono-server4 /applications=/:"$here/src" /socket=tcp:127.0.0.1:9000 >.run/fastcgi.log 2>&1 &
 pids+=($!)
 wait_port 9000

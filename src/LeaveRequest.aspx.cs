@@ -191,7 +191,7 @@ namespace Leave_request
                     string Accnt1 = System.Configuration.ConfigurationManager.AppSettings["Accnt1"];
                     string Accnt2 = System.Configuration.ConfigurationManager.AppSettings["Accnt2"];
 
-                    SmtpClient client = new SmtpClient("smtp.office365.com", 587)
+                    SmtpClient client = new SmtpClient(System.Configuration.ConfigurationManager.AppSettings["SmtpHost"], 587)
                     {
                         Credentials = new NetworkCredential(UserName, password),
                         DeliveryMethod = SmtpDeliveryMethod.Network,
@@ -276,7 +276,7 @@ namespace Leave_request
                     string linemngrName = GetUserlinemngrName();
                     string[] sToList = lineMngrEmailid.Split(';');
 
-                    SmtpClient client = new SmtpClient("smtp.office365.com", 587)
+                    SmtpClient client = new SmtpClient(System.Configuration.ConfigurationManager.AppSettings["SmtpHost"], 587)
                     {
                         Credentials = new NetworkCredential(UserName, password),
                         DeliveryMethod = SmtpDeliveryMethod.Network,
@@ -368,7 +368,7 @@ namespace Leave_request
                     string linemngrName = GetUserlinemngrName();
 
 
-                    SmtpClient client = new SmtpClient("smtp.office365.com", 587)
+                    SmtpClient client = new SmtpClient(System.Configuration.ConfigurationManager.AppSettings["SmtpHost"], 587)
                     {
                         Credentials = new NetworkCredential(UserName, password),
                         DeliveryMethod = SmtpDeliveryMethod.Network,

@@ -32,7 +32,9 @@ namespace Leave_request.Tests
             }
             foreach (Match m in Regex.Matches(Html, "<select ([^>]*)>(.*?)</select>", RegexOptions.Singleline))
             {
-                var option = Regex.Match(m.Groups[2].Value, "<option selected=\"selected\"[^>]*>|<option[^>]*>");
+                var option = Regex.Match(m.Groups[2].Value, "<option selected=\"selected\"[^>]*>");
+                if (!option.Success)
+                    option = Regex.Match(m.Groups[2].Value, "<option[^>]*>");
                 fields[Attr(m.Groups[1].Value, "name")] = Attr(option.Value, "value") ?? "";
             }
             foreach (Match m in Regex.Matches(Html, "<textarea ([^>]*)>(.*?)</textarea>", RegexOptions.Singleline))
@@ -48,6 +50,11 @@ namespace Leave_request.Tests
             for (int i = 0; i < typed.Length; i += 2)
                 changed[typed[i]] = typed[i + 1];
             return Post(changed);
+        }
+
+        public Browser Change(string control, string value)
+        {
+            return Post(new Dictionary<string, string> { ["__EVENTTARGET"] = control, [control] = value });
         }
 
         public string PostJson(string path, string json)
