@@ -8,13 +8,14 @@ namespace Leave_request.Tests
     // What the site wrote: the database through the SQL Server stand-in, and the mails the mail stand-in kept.
     public static class Written
     {
-        public static List<object[]> Rows(string sql, string reason)
+        public static List<object[]> Rows(string sql, params object[] values)
         {
             var rows = new List<object[]>();
             using (var conn = new SqlConnection("Data Source=localhost,1433;User ID=test;Password=test;Encrypt=false"))
             using (var cmd = new SqlCommand(sql, conn))
             {
-                cmd.Parameters.AddWithValue("@Reason", reason);
+                for (int i = 0; i < values.Length; i++)
+                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
                 conn.Open();
                 using (var reader = cmd.ExecuteReader())
                     while (reader.Read())

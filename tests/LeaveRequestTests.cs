@@ -53,8 +53,8 @@ namespace Leave_request.Tests
             browser.Click("btnSubmit", "ddlLeaveDuration", "1", "ReasonforLeave", reason);
 
             Assert.Equal("Submitted Successfully.Kindly wait for approval from your reporting Manager !!", Alert(browser));
-            Assert.Single(Written.Rows("select ID from tbl_leave_request where Reason=@Reason", reason));
-            var days = Written.Rows("select Leave_date from tbl_leaves where Reason=@Reason order by Leave_date", reason);
+            Assert.Single(Written.Rows("select ID from tbl_leave_request where Reason=@p0", reason));
+            var days = Written.Rows("select Leave_date from tbl_leaves where Reason=@p0 order by Leave_date", reason);
             Assert.Equal(Enumerable.Range(0, 4).Select(i => Wednesday.AddDays(i)), days.Select(r => (DateTime)r[0]));
             var mails = Written.Mails(reason);
             Assert.Equal(2, mails.Count);
@@ -79,7 +79,7 @@ namespace Leave_request.Tests
             browser.Click("btnSubmit", "txtfromtime", "9:00 AM", "txtToTime", "11:00 AM", "txthours", "2", "ReasonforLeave", reason);
 
             Assert.Equal("Submitted Successfully.Kindly wait for approval from your reporting Manager !!", Alert(browser));
-            var row = Assert.Single(Written.Rows("select Leave_date, from_time, to_time, Total_Hrs from tbl_leaves where Reason=@Reason", reason));
+            var row = Assert.Single(Written.Rows("select Leave_date, from_time, to_time, Total_Hrs from tbl_leaves where Reason=@p0", reason));
             Assert.Equal(new object[] { Wednesday, "9:00 AM", "11:00 AM", "2" }, row);
             var mails = Written.Mails(reason);
             Assert.Equal(2, mails.Count);
@@ -91,10 +91,10 @@ namespace Leave_request.Tests
         {
             var browser = Open("3");
             browser.Change("txtFromDate", Wednesday.ToString("MM/dd/yyyy"));
-            int before = Written.Rows("select ID from tbl_leave_request", "").Count;
+            int before = Written.Rows("select ID from tbl_leave_request").Count;
             browser.Click("btnSubmit", "ddlLeaveDuration", "1", "ReasonforLeave", "");
             Assert.Equal("Please fill all the fields!!", Alert(browser));
-            Assert.Equal(before, Written.Rows("select ID from tbl_leave_request", "").Count);
+            Assert.Equal(before, Written.Rows("select ID from tbl_leave_request").Count);
         }
     }
 }
