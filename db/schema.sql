@@ -49,14 +49,15 @@ CREATE TABLE tbl_leave_request (
     Location varchar(100) NULL,
     from_time varchar(20) NULL,
     to_time varchar(20) NULL,
-    Total_Hrs varchar(20) NULL
+    Total_Hrs varchar(20) NULL,
+    Status varchar(20) NULL
 )
 GO
 CREATE VIEW ve_leavedet AS
 SELECT r.ID, e.emp_id, e.emp_fname AS [Name], e.emp_email AS Emp_Email, r.Applie_date AS [Applied Date],
        r.Leave_type AS [Leave Type], r.Location, r.From_Date AS [From Date], r.To_date AS [To Date],
        r.from_time AS [From Time], r.to_time AS [To Time], r.Total_Hrs AS [Total Hours],
-       r.Leave_duration AS [Duration], r.Days, r.Reason
+       r.Leave_duration AS [Duration], r.Days, r.Reason, r.Status
 FROM tbl_leave_request r
 INNER JOIN tbl_emp e ON e.emp_id = r.EmpID
 GO

@@ -19,6 +19,7 @@ namespace Leave_request
         public string leaveDuration { get; set; }
         public string starttime { get; set; }
         public string endtime { get; set; }
+        public string totalhours { get; set; }
         public string location { get; set; }
     }
 }
