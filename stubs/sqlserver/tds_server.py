@@ -79,20 +79,14 @@ def read_value(r):
                 return None
             data = r.take(n)
         return data.decode("utf-16-le" if t == 0xE7 else "cp1252")
-    if t in (0x63, 0x23):  # NTEXT, TEXT
+    if t == 0x63:  # NTEXT
         r.take(4 + 5)
         n = r.unpack("<I")
-        if n == 0xFFFFFFFF:
-            return None
-        return r.take(n).decode("utf-16-le" if t == 0x63 else "cp1252")
-    if t in (0x26, 0x68):  # INTN, BITN
+        return None if n == 0xFFFFFFFF else r.take(n).decode("utf-16-le")
+    if t == 0x26:  # INTN
         r.take(1)
         n = r.unpack("B")
         return int.from_bytes(r.take(n), "little", signed=True) if n else None
-    if t == 0x6D:  # FLTN
-        r.take(1)
-        n = r.unpack("B")
-        return struct.unpack("<d" if n == 8 else "<f", r.take(n))[0] if n else None
     if t == 0x6F:  # DATETIMN
         r.take(1)
         if r.unpack("B") == 0:
@@ -137,16 +131,14 @@ def result_set(names, rows):
     for i in range(len(names)):
         vals = [row[i] for row in rows if row[i] is not None]
         if vals and all(isinstance(v, int) for v in vals):
-            kinds.append("int" if all(-2 ** 31 <= v < 2 ** 31 for v in vals) else "bigint")
-        elif vals and all(isinstance(v, (int, float)) for v in vals):
-            kinds.append("float")
+            kinds.append("int")
         elif vals and all(isinstance(v, str) and ISO_DATE.match(v) for v in vals):
             kinds.append("datetime")
         else:
             kinds.append("text")
     out = struct.pack("<BH", 0x81, len(names))
     for name, kind in zip(names, kinds):
-        info = {"int": b"\x26\x04", "bigint": b"\x26\x08", "float": b"\x6D\x08", "datetime": b"\x6F\x08",
+        info = {"int": b"\x26\x04", "datetime": b"\x6F\x08",
                 "text": b"\xE7" + struct.pack("<H", 8000) + COLLATION}[kind]
         out += struct.pack("<IH", 0, 0x01) + info + b_varchar(name)
     for row in rows:
@@ -156,16 +148,12 @@ def result_set(names, rows):
                 out += b"\xFF\xFF" if kind == "text" else b"\x00"
             elif kind == "int":
                 out += struct.pack("<Bi", 4, v)
-            elif kind == "bigint":
-                out += struct.pack("<Bq", 8, v)
-            elif kind == "float":
-                out += struct.pack("<Bd", 8, float(v))
             elif kind == "datetime":
                 when = datetime.datetime.strptime(v, "%Y-%m-%d %H:%M:%S")
                 delta = when - datetime.datetime(1900, 1, 1)
                 out += struct.pack("<BiI", 8, delta.days, round(delta.seconds * 300))
             else:
-                data = (v if isinstance(v, str) else str(v)).encode("utf-16-le")[:8000]
+                data = str(v).encode("utf-16-le")[:8000]
                 out += struct.pack("<H", len(data)) + data
     return out
 
@@ -175,12 +163,10 @@ def execute(sql, params):
         with lock:
             cur = db.execute(to_sqlite(sql), params)
             rows = cur.fetchall()
-            verb = sql.split(None, 1)[0].lower() if sql.strip() else ""
             if cur.description:
-                names = [d[0] for d in cur.description]
-                return result_set(names, rows) + done(0x10, 0xC1, len(rows))
-            curcmd = {"insert": 0xC3, "update": 0xC5, "delete": 0xC4}.get(verb, 0xC1)
-            return done(0x10 if verb in ("insert", "update", "delete") else 0, curcmd, max(cur.rowcount, 0))
+                return result_set([d[0] for d in cur.description], rows) + done(0x10, 0xC1, len(rows))
+            curcmd = {"insert": 0xC3, "update": 0xC5, "delete": 0xC4}.get(sql.split(None, 1)[0].lower())
+            return done(0x10 if curcmd else 0, curcmd or 0xC1, max(cur.rowcount, 0))
     except Exception as e:
         return error(str(e))
 
