@@ -8,8 +8,9 @@ INSERT INTO tbl_Emp_Job_Det (Emp_ID, Jb_Email) VALUES
     (2, 'tariq@example.com'),
     (3, 'elias@example.com')
 GO
+-- Passwords anna123, tariq123 and elias123, kept as ChangePassword.HashPassword makes them
 INSERT INTO tbl_employee_cred (UserId, Password, OBTATIA_id, type) VALUES
-    ('anna', 'anna123', 1, 'ADMIN'),
-    ('tariq', 'tariq123', 2, 'TEAM LEADER'),
-    ('elias', 'elias123', 3, 'EMPLOYEE')
+    ('anna', 'ONC2cagsFlj015lbw1CTpExs+oJKi3zPRri2u9zNHko=', 1, 'ADMIN'),
+    ('tariq', 'STP4rZi5GMNKKYre09N7MqYdxxtM4QkBhLrarD9xZyQ=', 2, 'TEAM LEADER'),
+    ('elias', 'Q6089a4z6NJbbczFKhka2e+uxveNEwj6B/rk0jqA+Ro=', 3, 'EMPLOYEE')
 GO

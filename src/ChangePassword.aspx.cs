@@ -21,7 +21,7 @@ namespace Leave_request
             if (!string.IsNullOrEmpty(txtOldpwd.Text) && !string.IsNullOrEmpty(txtpwd.Text))
             {
                 string pwd = GetOldPwd();
-                if (pwd == txtOldpwd.Text.Trim())
+                if (pwd == HashPassword(txtUserID.Text.Trim(), txtOldpwd.Text.Trim()))
                 {
                     Int32 result = 0;
                     using (SqlConnection sqlConnection1 = new SqlConnection(constring))
@@ -32,7 +32,7 @@ namespace Leave_request
                         {
                             cmd.CommandType = System.Data.CommandType.Text;
                             cmd.Connection = sqlConnection1;
-                            cmd.Parameters.AddWithValue("@Password", txtpwd.Text);
+                            cmd.Parameters.AddWithValue("@Password", HashPassword(txtUserID.Text.Trim(), txtpwd.Text.Trim()));
                             cmd.Parameters.AddWithValue("@UserId", txtUserID.Text.Trim());
                             cmd.Parameters.AddWithValue("@ModifiedDate", System.DateTime.Now.Date);
                             result = cmd.ExecuteNonQuery();
@@ -81,6 +81,14 @@ namespace Leave_request
                     sqlConnection1.Close();
                 }
                 return oldpwd;
+            }
+        }
+        // What tbl_employee_cred keeps of a password: PBKDF2 salted with the user name, lower-cased as the queries match it in any case.
+        public static string HashPassword(string userId, string password)
+        {
+            using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(password, System.Text.Encoding.UTF8.GetBytes("Leave_request/" + userId.ToLowerInvariant()), 10000, HashAlgorithmName.SHA256))
+            {
+                return Convert.ToBase64String(pbkdf2.GetBytes(32));
             }
         }
     }

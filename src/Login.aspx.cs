@@ -42,7 +42,7 @@ namespace Leave_request
                             qurcmd.CommandType = CommandType.Text;
                             qurcmd.CommandText = "Select top 1 * from tbl_employee_cred where   UserId=@UserName and Password =@Password";
                             qurcmd.Parameters.AddWithValue("@UserName", UsrName.Trim());
-                            qurcmd.Parameters.AddWithValue("@Password", Pwd.Trim());
+                            qurcmd.Parameters.AddWithValue("@Password", ChangePassword.HashPassword(UsrName.Trim(), Pwd.Trim()));
                             Conn.Open();
                             qurcmd.Connection = Conn;
                             DataTable dt = new DataTable();

@@ -22,6 +22,7 @@ namespace Leave_request.Tests
         public void RightPasswordOpensTheLeaveRequestPageAndAWrongOneIsRefused()
         {
             Assert.Equal("/LeaveRequest.aspx", SignIn("elias", "elias123").Location);
+            Assert.Empty(Written.Rows("select UserId from tbl_employee_cred where Password=@p0", "elias123"));
             var refused = SignIn("elias", "wrong");
             Assert.Null(refused.Location);
             Assert.Equal("Invalid User Name/Password", refused.Text("lblError"));
@@ -41,6 +42,7 @@ namespace Leave_request.Tests
             try
             {
                 Assert.Equal("/LeaveRequest.aspx", SignIn("anna", "new123").Location);
+                Assert.Empty(Written.Rows("select UserId from tbl_employee_cred where Password=@p0", "new123"));
                 Assert.Null(SignIn("anna", "anna123").Location);
             }
             finally
