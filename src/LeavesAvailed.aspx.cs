@@ -37,10 +37,14 @@ namespace Leave_request
             }
            
         }
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public static string[] GetEmplst(string search)
         {
             List<string> SrchData = new List<string>();
+            if (HttpContext.Current.Session["UserID"] == null || new LeavesAvailed().GetEmpPerm().ToUpper().Trim() != "ADMIN")
+            {
+                return SrchData.ToArray();
+            }
             try
             {
                 using (SqlConnection Conn = new SqlConnection(constatstring))

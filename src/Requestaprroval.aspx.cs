@@ -31,6 +31,10 @@ namespace Leave_request
                         ShowRequest();
                     }
                 }
+                else
+                {
+                    Response.Redirect("~/LeaveRequest.aspx");
+                }
             }
             else
             {

@@ -47,11 +47,14 @@ namespace Leave_request.Tests
         }
 
         [Fact]
-        public void LookUpAnswersTheMatchingJobEmailsWithTheirIds()
+        public void LookUpAnswersTheAdminTheMatchingJobEmailsWithTheirIdsAndNobodyElse()
         {
-            Assert.Equal("{\"d\":[\"ELIAS@EXAMPLE.COM/3\"]}", new Browser().PostJson("LeavesAvailed.aspx/GetEmplst", "{\"search\": \"lia\"}"));
+            var admin = Open("anna", "anna123");
+            Assert.Equal("{\"d\":[\"ELIAS@EXAMPLE.COM/3\"]}", admin.PostJson("LeavesAvailed.aspx/GetEmplst", "{\"search\": \"lia\"}"));
             Assert.Equal("{\"d\":[\"ANNA@EXAMPLE.COM/1\",\"ELIAS@EXAMPLE.COM/3\",\"TARIQ@EXAMPLE.COM/2\"]}",
-                new Browser().PostJson("LeavesAvailed.aspx/GetEmplst", "{\"search\": \"example\"}"));
+                admin.PostJson("LeavesAvailed.aspx/GetEmplst", "{\"search\": \"example\"}"));
+            Assert.Equal("{\"d\":[]}", new Browser().PostJson("LeavesAvailed.aspx/GetEmplst", "{\"search\": \"\"}"));
+            Assert.Equal("{\"d\":[]}", Open("elias", "elias123").PostJson("LeavesAvailed.aspx/GetEmplst", "{\"search\": \"\"}"));
         }
 
         [Fact]

@@ -31,7 +31,9 @@ namespace Leave_request.Tests
         {
             string reason = "pending " + Guid.NewGuid();
             Written.Rows("insert into tbl_leave_request (EmpID, Applie_date, Reason) values (3, @p0, @p1)", DateTime.Today, reason);
-            Assert.DoesNotContain(reason, LoginTests.SignIn("elias", "elias123").Get("Requestaprroval.aspx").Html);
+            var employee = LoginTests.SignIn("elias", "elias123").Get("Requestaprroval.aspx");
+            Assert.Equal("/LeaveRequest.aspx", employee.Location);
+            Assert.DoesNotContain(reason, employee.Html);
             Assert.Equal("/Login.aspx", new Browser().Get("Requestaprroval.aspx").Location);
         }
     }
