@@ -98,7 +98,7 @@ namespace Leave_request
             }
             catch (Exception ex)
             {
-
+                lblError.Text = ex.Message;
 
             }
 
@@ -200,9 +200,10 @@ namespace Leave_request
 
 
 
-                    MailAddress sendTo = new MailAddress(ToAdress, CCAdress);
+                    MailAddress sendTo = new MailAddress(ToAdress);
                     MailAddress sendFrom = new MailAddress(empmailid);
                     MailMessage message = new MailMessage(sendFrom, sendTo);
+                    message.CC.Add(CCAdress);
                     message.CC.Add(hr1);
                     message.CC.Add(hr);
                     message.CC.Add(Accnt1);
@@ -222,13 +223,13 @@ namespace Leave_request
 
 
 
-                    if (ddlleaveType.SelectedValue == "3" && ddlleaveType.SelectedValue == "4")
+                    if (ddlleaveType.SelectedValue == "3" || ddlleaveType.SelectedValue == "2" || ddlleaveType.SelectedValue == "5" || ddlleaveType.SelectedValue == "6")
                     {
 
                         message.Body = message.Body + "<tr style=' border - collapse: collapse; border: 1px solid black; padding: 1px'><td style=' border - collapse: collapse; border: 1px solid black;background-color:#81baeb; padding: 1px'>Half/Full day</td><td style=' border - collapse: collapse; border: 1px solid black; padding: 1px'>" + ddlLeaveDuration.SelectedItem.Text + "</td></tr> ";
                         message.Body = message.Body + "<tr style=' border - collapse: collapse; border: 1px solid black; padding: 1px'><td style=' border - collapse: collapse; border: 1px solid black;background-color:#81baeb; padding: 1px'>Type</td><td style=' border - collapse: collapse; border: 1px solid black; padding: 1px'>" + ddlleaveType.SelectedItem.Text + "</td></tr>";
                     }
-                    else if (ddlleaveType.SelectedValue == "1" && ddlleaveType.SelectedValue == "2")
+                    else if (ddlleaveType.SelectedValue == "1" || ddlleaveType.SelectedValue == "4")
                     {
 
                         message.Body = message.Body + "<tr style=' border - collapse: collapse; border: 1px solid black; padding: 1px'><td style=' border - collapse: collapse; border: 1px solid black;background-color:#81baeb; padding: 1px'>Total Hour's</td><td style=' border - collapse: collapse; border: 1px solid black; padding: 1px'>" + txthours.Value + "</td></tr> ";
@@ -284,7 +285,13 @@ namespace Leave_request
                     };
 
                     MailMessage message = new MailMessage();
-
+                    if (!string.IsNullOrEmpty(lineMngrEmailid))
+                    {
+                        foreach (string sToEmailAddress in sToList)
+                        {
+                            message.To.Add(sToEmailAddress);
+                        }
+                    }
 
                     string[] sToEmailList = ToAdress.Split(',');
                     if (!string.IsNullOrEmpty(ToAdress))
@@ -809,7 +816,7 @@ namespace Leave_request
             {
                 DateTime fromDtae = Convert.ToDateTime(txtFromDate.Text);
                 DateTime Todate = Convert.ToDateTime(txtToDate.Text);
-                if (!(fromDtae < Todate))
+                if (!(fromDtae <= Todate))
                 {
 
                     string msg = "Please select a valid End date.";
@@ -820,7 +827,7 @@ namespace Leave_request
             {
                 string msg = "Please select a valid End date.";
                 Response.Write("<script>alert('" + msg + "');</script>");
-                txtFromDate.Text = "";
+                txtToDate.Text = "";
 
             }
 

@@ -58,7 +58,7 @@ namespace Leave_request.Tests
             Assert.Equal(Enumerable.Range(0, 4).Select(i => Wednesday.AddDays(i)), days.Select(r => (DateTime)r[0]));
             var mails = Written.Mails(reason);
             Assert.Equal(2, mails.Count);
-            Assert.StartsWith("To: hr@example.com\nCc: operations@example.com", mails[0]);
+            Assert.StartsWith("To: tariq@example.com, hr@example.com\nCc: operations@example.com", mails[0]);
             Assert.StartsWith("To: elias@example.com", mails[1]);
             foreach (var mail in mails)
             {
