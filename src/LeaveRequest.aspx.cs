@@ -775,9 +775,9 @@ namespace Leave_request
                     SqlDataAdapter adapter = new SqlDataAdapter(query, conn);
                     adapter.SelectCommand.Parameters.AddWithValue("@Leave_date", (object)leavedate ?? string.Empty);
                     conn.Open();
-                    DataTable staffattndcount = new DataTable();
-                    adapter.Fill(staffattndcount);
-                    return staffattndcount;
+                    DataTable leavedata = new DataTable();
+                    adapter.Fill(leavedata);
+                    return leavedata;
 
                 }
             }
@@ -814,9 +814,9 @@ namespace Leave_request
         {
             if (!string.IsNullOrEmpty(txtFromDate.Text) && !string.IsNullOrEmpty(txtToDate.Text))
             {
-                DateTime fromDtae = Convert.ToDateTime(txtFromDate.Text);
+                DateTime fromDate = Convert.ToDateTime(txtFromDate.Text);
                 DateTime Todate = Convert.ToDateTime(txtToDate.Text);
-                if (!(fromDtae <= Todate))
+                if (!(fromDate <= Todate))
                 {
 
                     string msg = "Please select a valid End date.";
