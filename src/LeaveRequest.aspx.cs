@@ -773,7 +773,7 @@ namespace Leave_request
                 {
                     var query = "select * from tbl_leaves where empid=" + empid + " and Leave_date=@Leave_date ";
                     SqlDataAdapter adapter = new SqlDataAdapter(query, conn);
-                    adapter.SelectCommand.Parameters.AddWithValue("@Leave_date", (object)leavedate ?? string.Empty);
+                    adapter.SelectCommand.Parameters.AddWithValue("@Leave_date", leavedate ?? string.Empty);
                     conn.Open();
                     DataTable leavedata = new DataTable();
                     adapter.Fill(leavedata);

@@ -31,8 +31,7 @@ namespace Leave_request
                     string Pwd = txtPwd.Value;
 
 
-                    string Val = UsrName;
-                    bool email = Val.Contains("@");
+                    bool email = UsrName.Contains("@");
 
                     SqlDataAdapter da;
                     using (SqlConnection Conn = new SqlConnection(constring))
