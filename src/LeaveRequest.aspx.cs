@@ -69,7 +69,6 @@ namespace Leave_request
         public string GetEmpName()
         {
             string strResponse = "";
-            List<string> lstDropdownULs = new List<string>();
 
             try
             {
@@ -787,7 +786,6 @@ namespace Leave_request
             if (!string.IsNullOrEmpty(txtFromDate.Text))
             {
                 DateTime dt;
-                string sRet = "";
 
                 dt = Convert.ToDateTime(txtFromDate.Text);
                 if (dt >= DateTime.Now.Date)

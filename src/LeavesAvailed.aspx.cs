@@ -122,7 +122,6 @@ namespace Leave_request
         public string GetEmpID()
         {
             string ID = "";
-            List<string> SrchData = new List<string>();
             try
             {
                 using (SqlConnection Conn = new SqlConnection(constring))
@@ -158,7 +157,6 @@ namespace Leave_request
         public string GetEmpPerm()
         {
             string HrPerm = "";
-            List<string> SrchData = new List<string>();
             try
             {
                 using (SqlConnection Conn = new SqlConnection(constring))

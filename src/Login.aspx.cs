@@ -31,7 +31,6 @@ namespace Leave_request
                     string Pwd = txtPwd.Value;
 
 
-                    bool email = UsrName.Contains("@");
 
                     SqlDataAdapter da;
                     using (SqlConnection Conn = new SqlConnection(constring))

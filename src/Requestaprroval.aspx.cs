@@ -47,7 +47,6 @@ namespace Leave_request
         public string GetEmpPerm()
         {
             string HrPerm = "";
-            List<string> SrchData = new List<string>();
             try
             {
                 using (SqlConnection Conn = new SqlConnection(constring))
